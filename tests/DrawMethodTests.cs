@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using MainFormWithIterface;
 using Mrx.Plugin;
 using Xunit;
